@@ -162,6 +162,8 @@ public class AdManagero : MonoBehaviour
 
     public void CallDobber()
     {
+        if (null == AdHandler) { return; }
+        AdHandler.CallStatic("showDobber");
     }
 
     public void CallGaneCemtert()
