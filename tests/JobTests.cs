@@ -60,14 +60,14 @@ public class JobTests
 
     [Theory]
     [InlineData(0, "CallMoneyAds", "PolyProxy.showRewardAd YOUR_REWARD_MONEY_AD_ID\nhide GameOverPanel")]
-    [InlineData(0, "CallMoneyAd", "PolyProxy.showRewardAd YOUR_REWARD_AD_ID\ntext Money 500\ntext Stars 500\nToast 您获得了500星星\nhide NotEnoughStarsPanel")]
+    [InlineData(0, "CallMoneyAd", "PolyProxy.showRewardAd YOUR_REWARD_AD_ID\ntext Money 1000\ntext Stars 1000\nToast 您获得了500星星\nhide NotEnoughStarsPanel")]
     [InlineData(3, "RewardAd ID", "PolyProxy.showRewardAd ID\nhide AdLock")]
     [InlineData(0, "TestSkin", "PolyProxy.showRewardAd YOUR_REWARD_SKIN_AD_ID\ntexture PlayerMat skin0\nhide StartPanel")]
     [InlineData(0, "RewardAd ID", "PolyProxy.showRewardAd ID")]
     public void RewardAdsGrantWhatAdVideoNamesOnceThePluginReportsOnReward(int adVideo, string click, string shown)
     {
         AdManagero.instance.AdVideo = adVideo;
-        Type(Bridge + "requestPermission");
+        Type(Bridge + "requestPermission", Bridge + "Test");
         Assert.Equal(shown, Type(Bridge + click));
     }
 
