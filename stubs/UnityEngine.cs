@@ -25,7 +25,11 @@ namespace UnityEngine
         public static void Destroy(Object obj)
         {
             obj.destroyed = true;
-            if (obj is GameObject g) g.components.ForEach(c => c.destroyed = true);
+            if (obj is GameObject g)
+            {
+                GameObject.all.Remove(g);
+                g.components.ForEach(c => c.destroyed = true);
+            }
         }
 
         public static void DontDestroyOnLoad(Object target) => target.kept = true;
@@ -73,7 +77,7 @@ namespace UnityEngine
             if (!received) Console.WriteLine("SendMessage " + methodName + " has no receiver!");
         }
 
-        public static GameObject Find(string name) => all.FirstOrDefault(g => !g.destroyed && g.activeSelf && g.name == name);
+        public static GameObject Find(string name) => all.FirstOrDefault(g => g.activeSelf && g.name == name);
     }
 
     public class MonoBehaviour : Object
@@ -106,7 +110,6 @@ namespace UnityEngine
         public static void LoadScene(Action scene)
         {
             GameObject.all.Where(g => !g.kept).ToList().ForEach(Object.Destroy);
-            GameObject.all.RemoveAll(g => g.destroyed);
             scene();
         }
 
