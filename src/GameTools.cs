@@ -11,13 +11,13 @@ public class GameTools
     {
 
         //方法二：	获取当前是时间到1970-01-01 00:00:00,000相差的毫秒数
-        long timeStamp1 = System.DateTime.Now.Ticks;
+        long timeStamp1 = System.DateTime.UtcNow.Ticks;
 
         //1970-01-01 00:00:00,000的毫秒数
         System.DateTime startTime1 = new System.DateTime(1970, 1, 1);
 
-        // Ticks are 100 ns units, so dividing by 10000 gives milliseconds; DateTime.Now is local
-        // time, so the result is offset from a UTC epoch by the device's time zone.
+        // Ticks are 100 ns units, so dividing by 10000 gives milliseconds; DateTime.UtcNow keeps
+        // the result a UTC epoch time whatever the device's time zone.
         return (timeStamp1 - startTime1.Ticks) / 10000;
     }
 

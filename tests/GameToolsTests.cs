@@ -5,10 +5,20 @@ using Xunit;
 public class GameToolsTests
 {
     [Fact]
-    public void TimeInMillisCountsFrom1970ByTheDeviceClock()
+    public void TimeInMillisCountsFrom1970InUtcWhateverTheDeviceZone()
     {
-        long clock = (long)(DateTime.Now - DateTime.UnixEpoch).TotalMilliseconds;
-        Assert.InRange(GameTools.timeInMillis(), clock - 1000, clock + 1000);
+        Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            long clock = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            Assert.InRange(GameTools.timeInMillis(), clock - 1000, clock + 1000);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", null);
+            TimeZoneInfo.ClearCachedData();
+        }
     }
 
     [Fact]
