@@ -26,12 +26,12 @@ public class GameTools
     /// </summary>
     public static void AndroidToast(string text)
     {
-        AndroidJavaObject UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaClass toast = new AndroidJavaClass("android.widget.Toast");
-        AndroidJavaObject context = UnityPlayer.Call<AndroidJavaObject>("getApplicationContext");
+        AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
         // Toast must be created and shown on the Android UI thread, not the Unity thread, hence
         // runOnUiThread.
-        UnityPlayer.Call("runOnUiThread", new AndroidJavaRunnable(() => {
+        currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => {
             toast.CallStatic<AndroidJavaObject>(
                 "makeText",
                 context,
@@ -46,10 +46,10 @@ public class GameTools
     /// </summary>
     public static void AndroidToastAgain()
     {
-        AndroidJavaObject UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaClass toast = new AndroidJavaClass("android.widget.Toast");
-        AndroidJavaObject context = UnityPlayer.Call<AndroidJavaObject>("getApplicationContext");
-        UnityPlayer.Call("runOnUiThread", new AndroidJavaRunnable(() => {
+        AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
+        currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => {
             toast.CallStatic<AndroidJavaObject>(
                 "makeText",
                 context,
@@ -65,10 +65,10 @@ public class GameTools
     /// </summary>
     public static void AndroidToastReward()
     {
-        AndroidJavaObject UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaClass toast = new AndroidJavaClass("android.widget.Toast");
-        AndroidJavaObject context = UnityPlayer.Call<AndroidJavaObject>("getApplicationContext");
-        UnityPlayer.Call("runOnUiThread", new AndroidJavaRunnable(() => {
+        AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
+        currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => {
             toast.CallStatic<AndroidJavaObject>(
                 "makeText",
                 context,
@@ -80,10 +80,10 @@ public class GameTools
 
     public static void AndroidToastAdTips()
     {
-        AndroidJavaObject UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaClass toast = new AndroidJavaClass("android.widget.Toast");
-        AndroidJavaObject context = UnityPlayer.Call<AndroidJavaObject>("getApplicationContext");
-        UnityPlayer.Call("runOnUiThread", new AndroidJavaRunnable(() => {
+        AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
+        currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => {
             toast.CallStatic<AndroidJavaObject>(
                 "makeText",
                 context,
@@ -98,10 +98,10 @@ public class GameTools
     /// </summary>
     public static void AndroidToastAdTipsAd()
     {
-        AndroidJavaObject UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaClass toast = new AndroidJavaClass("android.widget.Toast");
-        AndroidJavaObject context = UnityPlayer.Call<AndroidJavaObject>("getApplicationContext");
-        UnityPlayer.Call("runOnUiThread", new AndroidJavaRunnable(() => {
+        AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
+        currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => {
             toast.CallStatic<AndroidJavaObject>(
                 "makeText",
                 context,
