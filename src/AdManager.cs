@@ -196,14 +196,11 @@ public class AdManagero : MonoBehaviour
                 Singleton<GameManager>.Instance.Revive();
                 break;
             case 2:
-                int score = 0;
                 // Saved before reading back so ShopManager and Score see the same value, e.g. 1200
                 // becomes 1700.
-                score = GameManager.instance.score + 500;
-                PlayerPrefs.SetInt("score", score);
+                PlayerPrefs.SetInt("score", GameManager.instance.score + 500);
                 Singleton<ShopManager>.Instance.UpdateMoney();
-                int currentScore = PlayerPrefs.GetInt("score", 0);
-                GameManager.instance.Score = currentScore;
+                GameManager.instance.Score = PlayerPrefs.GetInt("score", 0);
                 GameTools.AndroidToast("500");
                 GameManager.instance.NotCionClosePanel();
                 break;
@@ -238,12 +235,9 @@ public class AdManagero : MonoBehaviour
     /// </summary>
     public void Test()
     {
-        int score = 0;
-        score = GameManager.instance.score + 500;
-        PlayerPrefs.SetInt("score", score);
+        PlayerPrefs.SetInt("score", GameManager.instance.score + 500);
         Singleton<ShopManager>.Instance.UpdateMoney();
-        int currentScore = PlayerPrefs.GetInt("score", 0);
-        GameManager.instance.Score = currentScore;
+        GameManager.instance.Score = PlayerPrefs.GetInt("score", 0);
     }
 
     public void TestSkin()
