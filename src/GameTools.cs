@@ -10,15 +10,9 @@ public class GameTools
     public static long timeInMillis()
     {
 
-        //方法二：	获取当前是时间到1970-01-01 00:00:00,000相差的毫秒数
-        long timeStamp1 = System.DateTime.UtcNow.Ticks;
-
-        //1970-01-01 00:00:00,000的毫秒数
-        System.DateTime startTime1 = new System.DateTime(1970, 1, 1);
-
-        // Ticks are 100 ns units, so dividing by 10000 gives milliseconds; DateTime.UtcNow keeps
-        // the result a UTC epoch time whatever the device's time zone.
-        return (timeStamp1 - startTime1.Ticks) / 10000;
+        //获取当前是时间到1970-01-01 00:00:00,000相差的毫秒数
+        // DateTime.UtcNow keeps the result a UTC epoch time whatever the device's time zone.
+        return (System.DateTime.UtcNow.Ticks - new System.DateTime(1970, 1, 1).Ticks) / System.TimeSpan.TicksPerMillisecond;
     }
 
     /// <summary>
