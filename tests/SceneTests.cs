@@ -7,14 +7,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job through the example's scene and input lines, read off what the screen and plugin print.
+/// What the scripts do, through the example's scene and input lines, read off what the screen and plugin print.
 /// </summary>
-public class JobTests
+public class SceneTests
 {
     private const string Bridge = "物体名字 ";
     private readonly StringWriter screen = new StringWriter();
 
-    public JobTests()
+    public SceneTests()
     {
         Console.SetOut(screen);
         Program.Start();
